@@ -5,6 +5,19 @@ using System.Collections.Generic;
 
 namespace Utilities
 {
+   public enum LetterSortDirection
+   {
+      Ascending,
+      Descending
+   }
+
+   public enum LetterSortMethod
+   {
+      ByOrder,
+      ByValue,
+      ByFrequency
+   }
+
    public class Letters
    {
       public class Statistic : IComparable<Statistic>
