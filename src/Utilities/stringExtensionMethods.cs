@@ -26,8 +26,8 @@ namespace Utilities
 
         public static string Mid(this string source, int start, int end)
         {
-            if (start > end && start >= 0 && start < source.Length && end >= 0 && end < source.Length)
-                return source.Substring(start, start + end);
+            if (start <= end && start >= 0 && start < source.Length && end >= 0 && end < source.Length)
+                return source.Substring(start, end - start + 1);
 
             throw new ArgumentException();
         }

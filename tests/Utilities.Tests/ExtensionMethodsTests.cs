@@ -31,6 +31,17 @@ namespace Utilities.Tests
         }
 
         [Fact]
+        public void Mid_TakesFromStartToEndIncludedAndRejectsBadIndices()
+        {
+            Assert.Equal("bcd", "abcdef".Mid(1, 3));
+            Assert.Equal("c", "abcdef".Mid(2, 2));
+            Assert.Equal("abcdef", "abcdef".Mid(0, 5));
+            Assert.Throws<ArgumentException>(() => "abcdef".Mid(3, 1));
+            Assert.Throws<ArgumentException>(() => "abcdef".Mid(-1, 2));
+            Assert.Throws<ArgumentException>(() => "abcdef".Mid(1, 6));
+        }
+
+        [Fact]
         public void Contains_WithComparisonOrIgnoringCase()
         {
             Assert.True(stringExtensionMethods.Contains("in the Name", "name", StringComparison.OrdinalIgnoreCase));
