@@ -85,20 +85,26 @@ namespace Utilities
 
                 int target_words_length = target_words.Length;
 
-                foreach (var sw in source_words)
+                foreach (var tw in target_words)
                 {
-                    foreach (var tw in target_words)
+                    bool is_exception_word = false;
+
+                    foreach (var ew in exception_words)
                     {
-                        foreach (var ew in exception_words)
+                        if (tw == ew)
                         {
-                            if (tw == ew)
-                            {
-                                target_words_length--;
+                            target_words_length--;
+                            is_exception_word = true;
 
-                                break;
-                            }
+                            break;
                         }
+                    }
 
+                    if (is_exception_word)
+                        continue;
+
+                    foreach (var sw in source_words)
+                    {
                         if (sw == tw)
                         {
                             ii++;

@@ -55,6 +55,10 @@ namespace Utilities.Tests
         {
             Assert.True("in the name of god".ContainsAllWordsOf("name god"));
             Assert.False("in the name of god".ContainsAllWordsOf("name allah"));
+            Assert.True("in the name of god".ContainsAllWordsOf("۞ name god"));
+            Assert.True("۞ in the name of god".ContainsAllWordsOf("۞ name god"));
+            Assert.True("in the name of god".ContainsAllWordsOf("name  god"));
+            Assert.False("a a c".ContainsAllWordsOf("a b"));
             Assert.True("in the name of god".ContainsSomeWordsOf("name allah"));
             Assert.False("in the name of god".ContainsSomeWordsOf("allah"));
         }
