@@ -158,7 +158,9 @@ namespace Utilities
             }
          }
          catch (Exception)
-         { }
+         {
+            throw;
+         }
 
          // open file with notepad
          Process.Start("Notepad.exe", filename);

@@ -18,7 +18,7 @@ namespace Utilities
 
         public static string Left(this string source, int count)
         {
-            if (count >= 0 && count < source.Length)
+            if (count >= 0 && count <= source.Length)
                 return source.Substring(0, count);
 
             throw new ArgumentException();
@@ -34,7 +34,7 @@ namespace Utilities
 
         public static string Right(this string source, int count)
         {
-            if (count >= 0 && count < source.Length)
+            if (count >= 0 && count <= source.Length)
                 return source.Substring(source.Length - count);
 
             throw new ArgumentException();
@@ -47,6 +47,8 @@ namespace Utilities
             try
             {
                 var number = long.Parse(source);
+                if (number < 0)
+                    return "-" + (-number).ToString().ToArabicNumber();
 
                 for (int index = 0; index < source.Length; index++)
                 {
@@ -174,7 +176,7 @@ namespace Utilities
 
                 foreach (var ew in exception_words)
                 {
-                    if (source_words[0] == ew)
+                    if (ss > 1 && source_words[0] == ew)
                     {
                         ee++;
 
@@ -186,7 +188,7 @@ namespace Utilities
 
                 foreach (var ew in exception_words)
                 {
-                    if (target_words[0] == ew)
+                    if (tt > 1 && target_words[0] == ew)
                     {
                         ff++;
 
@@ -223,7 +225,7 @@ namespace Utilities
 
                 foreach (var ew in exception_words)
                 {
-                    if (source_words[ss - 1] == ew)
+                    if (ss > 1 && source_words[ss - 1] == ew)
                     {
                         ee--;
 
@@ -235,7 +237,7 @@ namespace Utilities
 
                 foreach (var ew in exception_words)
                 {
-                    if (target_words[tt - 1] == ew)
+                    if (tt > 1 && target_words[tt - 1] == ew)
                     {
                         ff--;
 

@@ -26,6 +26,8 @@ namespace Utilities.Tests
         {
             Assert.Equal("ab", "abcdef".Left(2));
             Assert.Equal("ef", "abcdef".Right(2));
+            Assert.Equal("abcdef", "abcdef".Left(6));
+            Assert.Equal("abcdef", "abcdef".Right(6));
             Assert.Throws<ArgumentException>(() => "abcdef".Left(-1));
             Assert.Throws<ArgumentException>(() => "abcdef".Right(7));
         }
@@ -83,6 +85,8 @@ namespace Utilities.Tests
             Assert.True("name of god".IsSameEndingTo("my god"));
             Assert.False("name of god".IsSameEndingTo("my name"));
             Assert.True("name of god ۞".IsSameEndingTo("my god"));
+            Assert.False("۞".IsSameStartTo("god"));
+            Assert.False("god".IsSameEndingTo("۞"));
         }
 
         [Fact]
