@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics.CodeAnalysis;
 using System.Text;
 
 namespace Utilities
@@ -83,7 +82,7 @@ namespace Utilities
 
             if (source_words.Length > 0 && target_words.Length > 0)
             {
-                int ii = 0;
+                int found_words = 0;
 
                 int target_words_length = target_words.Length;
 
@@ -109,14 +108,14 @@ namespace Utilities
                     {
                         if (sw == tw)
                         {
-                            ii++;
+                            found_words++;
 
                             break;
                         }
                     }
                 }
 
-                return (ii == target_words_length);
+                return (found_words == target_words_length);
             }
 
             return false;
@@ -167,36 +166,33 @@ namespace Utilities
             var source_words = source.Split(' ');
             var target_words = target.Split(' ');
 
-            int ss = source_words.Length;
-            int tt = target_words.Length;
-
-            if (ss > 0 && tt > 0)
+            if (source_words.Length > 0 && target_words.Length > 0)
             {
-                int ee = 0;
+                int source_start = 0;
 
                 foreach (var ew in exception_words)
                 {
-                    if (ss > 1 && source_words[0] == ew)
+                    if (source_words.Length > 1 && source_words[0] == ew)
                     {
-                        ee++;
+                        source_start++;
 
                         break;
                     }
                 }
 
-                int ff = 0;
+                int target_start = 0;
 
                 foreach (var ew in exception_words)
                 {
-                    if (tt > 1 && target_words[0] == ew)
+                    if (target_words.Length > 1 && target_words[0] == ew)
                     {
-                        ff++;
+                        target_start++;
 
                         break;
                     }
                 }
 
-                return (source_words[ee] == target_words[ff]);
+                return (source_words[source_start] == target_words[target_start]);
             }
 
             return false;
@@ -216,36 +212,33 @@ namespace Utilities
             var source_words = source.Split(' ');
             var target_words = target.Split(' ');
 
-            int ss = source_words.Length;
-            int tt = target_words.Length;
-
-            if (ss > 0 && tt > 0)
+            if (source_words.Length > 0 && target_words.Length > 0)
             {
-                int ee = (ss - 1);
+                int source_end = (source_words.Length - 1);
 
                 foreach (var ew in exception_words)
                 {
-                    if (ss > 1 && source_words[ss - 1] == ew)
+                    if (source_words.Length > 1 && source_words[source_words.Length - 1] == ew)
                     {
-                        ee--;
+                        source_end--;
 
                         break;
                     }
                 }
 
-                int ff = (tt - 1);
+                int target_end = (target_words.Length - 1);
 
                 foreach (var ew in exception_words)
                 {
-                    if (tt > 1 && target_words[tt - 1] == ew)
+                    if (target_words.Length > 1 && target_words[target_words.Length - 1] == ew)
                     {
-                        ff--;
+                        target_end--;
 
                         break;
                     }
                 }
 
-                return (source_words[ee] == target_words[ff]);
+                return (source_words[source_end] == target_words[target_end]);
             }
 
             return false;
@@ -280,43 +273,40 @@ namespace Utilities
             var source_words = source.Split(' ');
             var target_words = target.Split(' ');
 
-            int ss = source_words.Length;
-            int tt = target_words.Length;
-
-            if (ss > 0 && tt > 0)
+            if (source_words.Length > 0 && target_words.Length > 0)
             {
-                int ss_ii = 0;
+                int found_words = 0;
 
-                for (int ss_jj=0; ss_jj<ss; ss_jj++)
+                for (int source_index=0; source_index<source_words.Length; source_index++)
                 {
-                    for (int tt_kk=0; tt_kk<tt; tt_kk++)
+                    for (int target_index=0; target_index<target_words.Length; target_index++)
                     {
-                        if (source_words[ss_jj] == target_words[tt_kk])
+                        if (source_words[source_index] == target_words[target_index])
                         {
-                            ss_ii++;
+                            found_words++;
                             break;
                         }
                     }
                 }
 
-                double source_score = (double)(ss_ii) / (double)(ss);
+                double source_score = (double)found_words / source_words.Length;
 
-                ss_ii = 0;
+                found_words = 0;
 
-                for (int tt_jj = 0; tt_jj < tt; tt_jj++)
+                for (int target_index = 0; target_index < target_words.Length; target_index++)
                 {
-                    for (int ss_kk = 0; ss_kk < ss; ss_kk++)
+                    for (int source_index = 0; source_index < source_words.Length; source_index++)
                     {
-                        if (target_words[tt_jj] == source_words[ss_kk])
+                        if (target_words[target_index] == source_words[source_index])
                         {
-                            ss_ii++;
+                            found_words++;
                             break;
                         }
                     }
                 }
 
 
-                double target_score = (double)(ss_ii) / (double)(tt);
+                double target_score = (double)found_words / target_words.Length;
 
                 var working_score = Math.Min(source_score, target_score);
 
